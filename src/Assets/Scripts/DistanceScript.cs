@@ -92,6 +92,7 @@ public class DistanceScript : MonoBehaviour {
             Cam.transform.LookAt(playerCar.transform);
             Cam.transform.Translate(Vector3.right * 1 * Time.deltaTime);
         }
+        if (index >= cubes.Length) return;
         
        
         stops[index].GetComponent<Renderer>().material = w;
