@@ -17,13 +17,7 @@ namespace admob
 {
     public class AdSize
     {
-        public int width, height;
-
-        public AdSize(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
+        public AdSize(int width, int height) { }
     }
 
     public static class AdPosition
