@@ -24,7 +24,7 @@ public static class Engine
             Dictionary<string, int> before = prefs.ToDictionary(k => k, PlayerPrefs.GetInt);
             if (action != null && action.Trim() != "" && !Act(action))
             {
-                Console.WriteLine("unknown action here: " + action);
+                Console.WriteLine("no such action on this screen: " + action);
             }
             Frame();
             Show(before);
@@ -55,6 +55,11 @@ public static class Engine
             PlayerPrefs.SetInt("level", level);
             Application.LoadLevel("Level");
             return true;
+        }
+        // a button is named after its handler, and a hidden one can't be clicked
+        if (GameObject.scene.Exists(o => o.name == action && !o.activeSelf))
+        {
+            return false;
         }
         bool received = false;
         foreach (GameObject o in GameObject.scene.ToArray())
@@ -102,8 +107,8 @@ public static class Engine
             s.settings = Make("settings", false);
             s.home = Make("home");
             s.selectBtn = Make("Select");
-            s.buyBtn = Make("Buy", false);
-            s.rateUsBtn = Make("RateUs", false);
+            s.buyBtn = Make("BuyFunction", false);
+            s.rateUsBtn = Make("rateUSs", false);
             s.coins1 = Make("coins1").AddComponent<Text>();
             s.coins2 = Make("coins2").AddComponent<Text>();
             s.BuyCoins = Make("BuyCoins").AddComponent<Text>();

@@ -96,12 +96,12 @@ public class JobTests
     {
         Load("CarSelection");
         Do("Next");
-        Assert.True(On("Car2", "carPro2", "Buy"));
+        Assert.True(On("Car2", "carPro2", "BuyFunction"));
         Assert.False(AnyOn("Car1", "Select"));
         Assert.Equal("Need 2,500 coins to unlock", Script<Text>("BuyCoins").text);
         Do("Back");
         Assert.True(On("Car1", "carPro1", "Select"));
-        Assert.False(AnyOn("Buy"));
+        Assert.False(AnyOn("BuyFunction"));
     }
 
     [Fact]
@@ -124,12 +124,12 @@ public class JobTests
         Do("Next");
         Do("Next");
         Assert.Equal("Need 6,000 coins to unlock", Script<Text>("BuyCoins").text);
-        Assert.False(AnyOn("RateUs"));
+        Assert.False(AnyOn("rateUSs"));
         PlayerPrefs.SetInt("rate", 1);
         Do("Back");
         Do("Next");
         Assert.Equal("6,000 Coins OR Rate us 5 stars to unlock", Script<Text>("BuyCoins").text);
-        Assert.True(On("RateUs", "Buy"));
+        Assert.True(On("rateUSs", "BuyFunction"));
     }
 
     [Fact]
@@ -144,7 +144,7 @@ public class JobTests
         Assert.Equal("500", Script<Text>("coins1").text);
         Assert.Equal("500", Script<Text>("coins2").text);
         Assert.True(On("Select"));
-        Assert.False(AnyOn("Buy"));
+        Assert.False(AnyOn("BuyFunction"));
     }
 
     [Fact]
@@ -157,14 +157,17 @@ public class JobTests
         Assert.Equal(2499, PlayerPrefs.GetInt("Total"));
         Assert.Equal(0, PlayerPrefs.GetInt("Car1"));
         Assert.Equal("2499", Script<Text>("coins1").text);
-        Assert.True(On("Buy"));
+        Assert.True(On("BuyFunction"));
         Assert.False(AnyOn("Select"));
     }
 
     [Fact]
     public void RateToUnlock()
     {
+        PlayerPrefs.SetInt("rate", 1);
         Load("CarSelection");
+        Do("Next");
+        Do("Next");
         Do("rateUSs");
         Assert.Equal(1, PlayerPrefs.GetInt("Car2"));
         Assert.Equal(1, Shown("open URL https://play.google.com/store/apps/details?id=com.example.parkinggame"));
@@ -173,6 +176,7 @@ public class JobTests
     [Fact]
     public void ChooseACar()
     {
+        PlayerPrefs.SetInt("Car1", 1);
         Load("CarSelection");
         Do("Next");
         GameObject[] cars = Script<CarSelection>("CarSelection").cars;
