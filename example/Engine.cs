@@ -12,11 +12,11 @@ public static class Engine
     static readonly HashSet<GameObject> started = new HashSet<GameObject>();
     static readonly string[] prefs = "Total Car1 Car2 Car3 Car4 rate carno level MusicOff MusicOn ads".Split(' ')
         .Concat(Enumerable.Range(1, 24).Select(i => "lvl" + i)).ToArray();
+    static readonly string[] buttons = "Next Back BuyFunction rateUSs Select settingsM homeM backCarSelection Pause Resume Restart OnMainMenu Change".Split(' ');
 
     public static void Main()
     {
-        Console.WriteLine("Type an action a line: a button (Next, Back, BuyFunction, rateUSs, Select, settingsM, homeM,");
-        Console.WriteLine("backCarSelection; Pause, Resume, Restart, Next, OnMainMenu, Change), drive X Y Z, crash, level N.");
+        Console.WriteLine("Type an action a line: a button (" + string.Join(", ", buttons) + "), drive X Y Z, crash, level N.");
         Application.LoadLevel("CarSelection");
         string action = null;
         do
@@ -57,14 +57,14 @@ public static class Engine
             return true;
         }
         // a button is named after its handler, and a hidden one can't be clicked
-        if (GameObject.scene.Exists(o => o.name == action && !o.activeSelf))
+        if (!buttons.Contains(action) || GameObject.scene.Exists(o => o.name == action && !o.activeSelf))
         {
             return false;
         }
         bool received = false;
         foreach (GameObject o in GameObject.scene.ToArray())
         {
-            received |= words.Length == 1 && o.SendMessage(action);
+            received |= o.SendMessage(action);
         }
         return received;
     }
