@@ -163,6 +163,7 @@ public static class Engine
             d.Totalcoins = coins;
             d.Cam = cam;
             d.FinishPanel = complete.FinishPanel;
+            // set in the inspector to a car prefab; DistanceScript.Update then finds the spawned car
             d.object3 = d.playerCar = complete.cars[0];
         }
         foreach (GameObject o in GameObject.scene.ToArray())
