@@ -107,7 +107,7 @@ public class DistanceScript : MonoBehaviour {
             stops[index].GetComponent<Renderer>().material = g;
             circlesG[index].SetActive(true);
                 index++; 
-                StartCoroutine (wait11 ()); 
+                StartCoroutine (waitAtStop ()); 
             stops[index-1].GetComponent<Renderer>().material = g;
         }
         else
@@ -122,7 +122,7 @@ public class DistanceScript : MonoBehaviour {
         }
         if (index >= cubes.Length)
         {
-            StartCoroutine(wait2());
+            StartCoroutine(finishLevel());
             foreach (GameObject c in objectss)
             {
                 c.SetActive(false);
@@ -147,7 +147,7 @@ public class DistanceScript : MonoBehaviour {
       
 	}
 
-    public IEnumerator wait11()
+    public IEnumerator waitAtStop()
     {
 
        
@@ -160,7 +160,7 @@ public class DistanceScript : MonoBehaviour {
     }
 
 
-    public IEnumerator wait2()
+    public IEnumerator finishLevel()
     {
         playerCar.GetComponent<Rigidbody>().isKinematic = true;
 
