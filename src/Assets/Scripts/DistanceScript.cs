@@ -25,13 +25,11 @@ public class DistanceScript : MonoBehaviour {
     public int index;
     public static bool endCam;
     bool adBool;
-    int savedTotal;
 	// Use this for initialization
 	void Start () {
 
         endCam = false;
         adBool = true;
-        endCam = false;
         if (PlayerPrefs.GetInt("MusicOff") == 1)
         {
             AudioListener.pause = true;
@@ -41,9 +39,7 @@ public class DistanceScript : MonoBehaviour {
             AudioListener.pause = false;
         }
       
-        savedTotal = PlayerPrefs.GetInt("Total");
-        savedTotal  = savedTotal + coins;
-        PlayerPrefs.SetInt("Total", savedTotal);
+        PlayerPrefs.SetInt("Total", PlayerPrefs.GetInt("Total") + coins);
       
       
         Time.timeScale = 1f;
@@ -90,7 +86,7 @@ public class DistanceScript : MonoBehaviour {
             Cam.GetComponent<RCCCarCamera>().enabled = false;
            Cam.GetComponent<RCCCamManager>().enabled = false;
             Cam.transform.LookAt(playerCar.transform);
-            Cam.transform.Translate(Vector3.right * 1 * Time.deltaTime);
+            Cam.transform.Translate(Vector3.right * Time.deltaTime);
         }
         if (index >= cubes.Length) return;
         
