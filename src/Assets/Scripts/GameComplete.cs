@@ -6,11 +6,9 @@ public class GameComplete : MonoBehaviour {
     public static bool complete;
     public GameObject[] cars;
 	public GameObject carPos;
-    bool playerInBounds;
     int index;
     public static bool end;
     public static int currentIndex;
-    int coins1;
 
     public GameObject FinishPanel;
     void Awake()
@@ -160,8 +158,6 @@ public class GameComplete : MonoBehaviour {
 
             }
 
-            int coins = PlayerPrefs.GetInt("Total");
-            
             complete = false;
         }
 
