@@ -5,11 +5,11 @@ using UnityEngine.Advertisements;
 public class Collisionn : MonoBehaviour {
     public GameObject FailPanel;
     public static bool collision;
-    bool adBool;
+    bool canShowAd;
 	// Use this for initialization
 	void Start () {
         collision = false;
-        adBool = true;
+        canShowAd = true;
         FailPanel = GameObject.Find("RCCCanvas").transform.FindChild("FailPanel").gameObject;
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
         AppLovin.InitializeSdk();
@@ -30,31 +30,31 @@ public class Collisionn : MonoBehaviour {
     void OnCollisionEnter()
     {
 
-        if (adBool && PlayerPrefs.GetInt("ads") != 1)
+        if (canShowAd && PlayerPrefs.GetInt("ads") != 1)
         {
             if (Heyzap.HZInterstitialAd.IsAvailable()) 
             {
                 Heyzap.HZInterstitialAd.Show();
                 Heyzap.HZInterstitialAd.Fetch();
-                adBool = false;
+                canShowAd = false;
             }
         else if (Advertisement.IsReady())
         {
             Advertisement.Show();
-            adBool = false;
+            canShowAd = false;
             
         }
         else if (AppLovin.IsPreloadedInterstitialVideo()) 
         {
             AppLovin.ShowInterstitial();
              AppLovin.PreloadInterstitial();
-            adBool = false;
+            canShowAd = false;
         }
         else
         {
             StartApp.StartAppWrapper.showAd();
             StartApp.StartAppWrapper.loadAd();
-                adBool = false;
+                canShowAd = false;
         }
 
         }

@@ -24,12 +24,12 @@ public class DistanceScript : MonoBehaviour {
     public Text Totalcoins;
     public int index;
     public static bool endCam;
-    bool adBool;
+    bool canShowAd;
 	// Use this for initialization
 	void Start () {
 
         endCam = false;
-        adBool = true;
+        canShowAd = true;
         if (PlayerPrefs.GetInt("MusicOff") == 1)
         {
             AudioListener.pause = true;
@@ -165,32 +165,32 @@ public class DistanceScript : MonoBehaviour {
         GameComplete.complete = true;
         
 
-        if (adBool && PlayerPrefs.GetInt("ads") != 1)
+        if (canShowAd && PlayerPrefs.GetInt("ads") != 1)
         {
             Admob.Instance().showNativeBannerRelative(new AdSize(550, 80), AdPosition.TOP_CENTER, 0, "YOUR_ADMOB_NATIVE_AD_UNIT_ID", "game");
             if (Advertisement.IsReady())
             {
                 Advertisement.Show();
-                adBool = false;
+                canShowAd = false;
 
             }
             else if (Heyzap.HZInterstitialAd.IsAvailable()) 
             {
                 Heyzap.HZInterstitialAd.Show();
                 Heyzap.HZInterstitialAd.Fetch();
-                adBool = false;
+                canShowAd = false;
             }
           else if (AppLovin.IsPreloadedInterstitialVideo()) 
             {
                 AppLovin.ShowInterstitial();
                  AppLovin.PreloadInterstitial();
-                adBool = false;
+                canShowAd = false;
             }
             else
             {
                 StartApp.StartAppWrapper.showAd();
                 StartApp.StartAppWrapper.loadAd();
-                adBool = false;
+                canShowAd = false;
             }
         
         }

@@ -8,7 +8,7 @@ public class GameManager : MonoBehaviour {
     public GameObject pausePanel;
     public Text coins;
     public static bool MainClicked;
-    bool adBool;
+    bool canShowAd;
 	// Use this for initialization
 	void Start () 
     {
@@ -19,7 +19,7 @@ public class GameManager : MonoBehaviour {
         MainClicked = false;
        
         Time.timeScale = 1f;
-        adBool = true;
+        canShowAd = true;
         
 
 
@@ -47,32 +47,32 @@ public class GameManager : MonoBehaviour {
         AudioListener.pause = true;
        
         Admob.Instance().removeNativeBanner("game");
-        if (adBool && PlayerPrefs.GetInt("ads") != 1)
+        if (canShowAd && PlayerPrefs.GetInt("ads") != 1)
         {
        if (Advertisement.IsReady())
         {
             Advertisement.Show();
-            adBool = false;
+            canShowAd = false;
         }
         else if (AppLovin.IsPreloadedInterstitialVideo()) 
     {
         AppLovin.ShowInterstitial();
         
         AppLovin.PreloadInterstitial();
-        adBool = false;
+        canShowAd = false;
     }
     else if (Heyzap.HZInterstitialAd.IsAvailable()) 
     {
         Heyzap.HZInterstitialAd.Show();
         Heyzap.HZInterstitialAd.Fetch();
         
-        adBool = false;
+        canShowAd = false;
     }
     else
     {
         StartApp.StartAppWrapper.showAd();
         StartApp.StartAppWrapper.loadAd();
-        adBool = false;
+        canShowAd = false;
     }
         }
     
@@ -94,7 +94,7 @@ public class GameManager : MonoBehaviour {
         {
             AudioListener.pause = false;
         }
-        adBool = true;
+        canShowAd = true;
         Admob.Instance().removeNativeBanner("pause1");
         pausePanel.SetActive(false);
         Time.timeScale = 1f;
