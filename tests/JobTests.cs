@@ -1,4 +1,4 @@
-// The jobs of ../shared/jobs.md, one test each, then the rules they rest on: run through the scripts
+// The game's jobs, one test each, then the rules they rest on: run through the scripts
 // as the example joins them, on the example's scenes.
 using System;
 using System.IO;
